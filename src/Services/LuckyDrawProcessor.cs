@@ -1,0 +1,150 @@
+using System;
+using System.Linq;
+using BrazilFootballGameDomainModel.Models;
+using BrazilFootballGameDomainModel.Values.Rules;
+using BrazilFootballGameDomainModel.Values.Generator;
+using BrazilFootballGameDomainModel.Values.Redeems;
+
+namespace BrazilFootballGameDomainModel.Services
+{
+    /// <summary>
+    /// Runs a draw for one user: checks coupons, spends them, generates a prize and stores it only
+    /// if every lucky draw rule accepts it.
+    /// </summary>
+    public class LuckyDrawProcessor
+    {
+        LuckyDrawRuleRepository _luckyDrawRuleRepository;
+        PrizeRedeemRepository _prizeRepository;
+        int _userId;
+        
+        public LuckyDrawProcessor(LuckyDrawRuleRepository repo,PrizeRedeemRepository prizeRepo,int userId)
+        {
+            _luckyDrawRuleRepository = repo;
+            _prizeRepository = prizeRepo;
+            _userId = userId;
+        }
+
+        /// <summary>
+        /// Every rule must pass; the first rule that rejects stops the loop and returns false. With
+        /// no rules loaded the redeem is always valid.
+        /// </summary>
+        public bool IsValid(prizeRedeem prizeRedeem)
+        {
+            var luckyDrawRules = _luckyDrawRuleRepository.LuckyDrawRules;
+
+            foreach(var luckyDrawRule in luckyDrawRules)
+            {
+                if (!luckyDrawRule.PreProcess(prizeRedeem,_prizeRepository))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        //抽奖券
+        public prizeRedeem GenerateCoupon()
+        {
+            var prizeRedeem = PrizeRedeemFactory.CreateCouponForShare(_userId);
+            // The coupon is inserted and its coupons and points are credited only when the rules
+            // allow it.
+            var isValid = IsValid(prizeRedeem);
+
+            if (isValid)
+            {
+                _prizeRepository.Insert(prizeRedeem);
+
+                PostRedeem(prizeRedeem);
+            }
+
+            // Always returns null, even when the coupon was stored and credited.
+            return null;
+        }
+
+        //奖品
+        public prizeRedeem Generate()
+        {
+            PrizeGenerator g = new PrizeGenerator();
+            return GeneratePrize(g);
+        }
+
+        public prizeRedeem Generate(int wonPrizePercentage)
+        {
+            PrizeGenerator g = new PrizeGenerator(wonPrizePercentage);
+            return GeneratePrize(g);
+        }
+
+        /// <summary>
+        /// Returns null when the user has too few coupons, when nothing is drawn, or when a rule
+        /// rejects the prize.
+        /// </summary>
+        prizeRedeem GeneratePrize(PrizeGenerator prizeGenerator)
+        {
+            if (!HasEnoughCoupons())
+            {
+                return null;
+            }
+
+            //消耗抽奖券
+            ConsumeCoupon();
+
+            var prizeRedeem = prizeGenerator.Generate();
+
+            if (prizeRedeem != null)
+            {
+                // The generator does not know the user, and the user rules query redeems by this
+                // id, so it must be set before IsValid.
+                prizeRedeem.userId = _userId;
+
+                var isValid = IsValid(prizeRedeem);
+
+                if (isValid)
+                {
+                    _prizeRepository.Insert(prizeRedeem);
+
+                    return prizeRedeem;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Adds the prize's coupons and points to the user; prize must be loaded on the redeem or
+        /// this throws.
+        /// </summary>
+        void PostRedeem(prizeRedeem prizeRedeem)
+        {
+            var userRepository = new UserRepository();
+            // Single throws if the user id is missing or duplicated.
+            var user = userRepository.FetchAll().Single(i => i.userId == _userId);
+
+            user.availableCoupons += prizeRedeem.prize.coupons;
+            user.points += prizeRedeem.prize.points;
+
+            userRepository.Update(user);
+        }
+
+        bool HasEnoughCoupons()
+        {
+            var userRepository = new UserRepository();
+            var user = userRepository.FetchAll().Single(i => i.userId == _userId);
+
+            // 10 matches PrizeHelper's cost per draw; the two must change together.
+            return user.availableCoupons >= 10;
+        }
+
+        void ConsumeCoupon()
+        {
+            var userRepository = new UserRepository();
+            var user = userRepository.FetchAll().Single(i => i.userId == _userId);
+
+            // Read and write go through separate contexts, so concurrent draws for one user can
+            // overwrite each other's balance.
+            user.availableCoupons -= 10;
+
+            userRepository.Update(user);
+        }
+    }
+}

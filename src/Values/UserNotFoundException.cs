@@ -1,0 +1,21 @@
+using System;
+
+namespace BrazilFootballGameDomainModel.Values
+{
+    public class UserNotFoundException : Exception
+    {
+        public UserNotFoundException(int userId) : base(ModifyMessage(userId))
+        {
+
+        }
+        /// <summary>
+        /// Builds the base message from the id alone, so callers get only the id when the user is
+        /// missing.
+        /// </summary>
+        static string ModifyMessage(int userId)
+        {
+            string message = string.Format("{0} was not found in users", userId);
+            return message;
+        }
+    }
+}
