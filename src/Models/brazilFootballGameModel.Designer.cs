@@ -1,10 +1,22 @@
 using System;
 using System.ComponentModel;
-using System.Data.EntityClient;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+[assembly: EdmSchemaAttribute()]
+#region EDM Relationship Metadata
+
+[assembly: EdmRelationshipAttribute("brazilFootballGameModel", "FK__games__gameTypeI__1FCDBCEB", "gameTypes", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrazilFootballGameDomainModel.Models.gameType), "games", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrazilFootballGameDomainModel.Models.game), true)]
+[assembly: EdmRelationshipAttribute("brazilFootballGameModel", "FK__games__userId__20C1E124", "users", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrazilFootballGameDomainModel.Models.user), "games", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrazilFootballGameDomainModel.Models.game), true)]
+[assembly: EdmRelationshipAttribute("brazilFootballGameModel", "FK__prizeLimi__prize__0DAF0CB0", "prizes", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrazilFootballGameDomainModel.Models.prize), "prizeLimits", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrazilFootballGameDomainModel.Models.prizeLimit), true)]
+[assembly: EdmRelationshipAttribute("brazilFootballGameModel", "FK__prizeRede__prize__164452B1", "prize", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrazilFootballGameDomainModel.Models.prize), "prizeRedeem", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrazilFootballGameDomainModel.Models.prizeRedeem), true)]
+[assembly: EdmRelationshipAttribute("brazilFootballGameModel", "FK__prizeRede__userI__173876EA", "user", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrazilFootballGameDomainModel.Models.user), "prizeRedeem", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrazilFootballGameDomainModel.Models.prizeRedeem), true)]
+[assembly: EdmRelationshipAttribute("brazilFootballGameModel", "FK__prizes__prizeTyp__08EA5793", "prizeTypes", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrazilFootballGameDomainModel.Models.prizeType), "prizes", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrazilFootballGameDomainModel.Models.prize), true)]
+
+#endregion
+
 namespace BrazilFootballGameDomainModel.Models
 {
 	#region Entities

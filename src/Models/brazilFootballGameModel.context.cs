@@ -1,7 +1,7 @@
 namespace BrazilFootballGameDomainModel.Models
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     using BrazilFootballGameDomainModel.Models;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BrazilFootballGameDomainModel.Values.Rules;
-using BrazilFootballGameDomainModel.Enums;
 using BrazilFootballGameDomainModel.Helper;
 using System.Data.SqlClient;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Services;
-using BrazilFootballGameDomainModel.Enums;
 using BrazilFootballGameDomainModel.Helper;
 
 namespace  BrazilFootballGameDomainModel.Values.Rules
