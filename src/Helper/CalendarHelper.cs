@@ -19,9 +19,8 @@ namespace BrazilFootballGameDomainModel.Helper
         {
             get
             {
-                // One second before the next midnight, e.g. 23:59:59; values with fractional
-                // seconds after that are outside the range.
-                return DateTime.Today.AddDays(1).AddSeconds(-1);
+                // The last tick before the next midnight, so an inclusive range holds the whole day.
+                return DateTime.Today.AddDays(1).AddTicks(-1);
             }
         }
 
@@ -38,8 +37,8 @@ namespace BrazilFootballGameDomainModel.Helper
         {
             get
             {
-                // Last second of the month, e.g. for March, March 31 23:59:59.
-                return BeginOfThisMonth.AddMonths(1).AddSeconds(-1);
+                // The last tick of the month, e.g. for March, March 31 23:59:59.9999999.
+                return BeginOfThisMonth.AddMonths(1).AddTicks(-1);
             }
         }
     }

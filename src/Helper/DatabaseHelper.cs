@@ -228,14 +228,11 @@ namespace BrazilFootballGameDomainModel.Helper
             return Convert.ToBoolean(value);
         }
 
-        /// <summary>
-        /// Despite the name, NULL becomes an empty string, never null.
-        /// </summary>
         public static string getNullableString(IDataRecord reader, string column)
         {
             if (reader.IsDBNull(reader.GetOrdinal(column)))
             {
-                return string.Empty;
+                return null;
             }
             return reader.GetString(reader.GetOrdinal(column));
         }

@@ -56,9 +56,10 @@ namespace BrazilFootballGameDomainModel.Services
                 _prizeRepository.Insert(prizeRedeem);
 
                 PostRedeem(prizeRedeem);
+
+                return prizeRedeem;
             }
 
-            // Always returns null, even when the coupon was stored and credited.
             return null;
         }
 

@@ -95,8 +95,7 @@ namespace  BrazilFootballGameDomainModel.Values.Rules
 					break;
 			}
 			// With a limit of 3, two redemptions in the period allow the draw and three refuse it.
-			// An empty period always allows it, even when the limit is 0.
-			return _queryPerdict == Unlimited || (prizeRedeems.Count() == 0 || prizeRedeems.Count() < _queryPerdict);
+			return _queryPerdict == Unlimited || prizeRedeems.Count() < _queryPerdict;
 		}
 	}
 }

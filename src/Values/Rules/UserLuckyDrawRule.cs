@@ -78,9 +78,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
             var prizeRedeems = prizeRepo.FetchByUserId(prizeRedeem.userId);
             if (_prizeId.HasValue)
             {
-                // Filters on the redeem's prize, not the rule's, so any prize that is checked is
-                // counted against itself.
-                prizeRedeems = prizeRedeems.Where(i => i.prizeId == prizeRedeem.prizeId);
+                prizeRedeems = prizeRedeems.Where(i => i.prizeId == _prizeId);
             }
             else
             {
@@ -91,8 +89,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
             switch (_timePeriod)
             {
                 case TimePeriod.OneDay:
-                    // Both ends inclusive; EndOfToday stops one second before midnight, so a time
-                    // in that last second is not counted.
+                    // Both ends inclusive; EndOfToday is the last tick before midnight.
                     prizeRedeems = prizeRedeems.Where(i => i.prizeRedeemedAt >= calendarHelper.Today && i.prizeRedeemedAt <= calendarHelper.EndOfToday);
                     break;
                 case TimePeriod.OneMonth:
