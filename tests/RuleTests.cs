@@ -54,29 +54,21 @@ namespace BrazilFootballGameDomainModel.Tests
         }
 
         [Fact]
-        public void PrizeRuleCountsTheRedeemsOfItsDayUpToTheLastInstant()
+        public void PrizeRuleCountsTheRedeemsOfItsDayAndMonthUpToTheLastInstant()
         {
-            int userId = TestData.NewPlayer(), prizeId = TestData.NewActualPrize();
-            TestData.Redeem(userId, prizeId, _calendar.Today.AddMilliseconds(-500));
-            TestData.Redeem(userId, prizeId, _calendar.Today.AddDays(1));
-            var rule = new PrizeLuckyDrawRule(prizeId, TimePeriod.OneDay, 1);
-            Assert.True(rule.PreProcess(Candidate(userId, prizeId), _redeems));
-
-            TestData.Redeem(userId, prizeId, _calendar.Today.AddDays(1).AddMilliseconds(-500));
-
-            Assert.False(rule.PreProcess(Candidate(userId, prizeId), _redeems));
+            AssertCountsUpToTheLastInstant(TimePeriod.OneDay, _calendar.Today, _calendar.Today.AddDays(1));
+            AssertCountsUpToTheLastInstant(TimePeriod.OneMonth, _calendar.BeginOfThisMonth, _calendar.BeginOfThisMonth.AddMonths(1));
         }
 
-        [Fact]
-        public void PrizeRuleCountsTheRedeemsOfItsMonthUpToTheLastInstant()
+        void AssertCountsUpToTheLastInstant(TimePeriod period, DateTime begin, DateTime next)
         {
             int userId = TestData.NewPlayer(), prizeId = TestData.NewActualPrize();
-            TestData.Redeem(userId, prizeId, _calendar.BeginOfThisMonth.AddMilliseconds(-500));
-            TestData.Redeem(userId, prizeId, _calendar.BeginOfThisMonth.AddMonths(1));
-            var rule = new PrizeLuckyDrawRule(prizeId, TimePeriod.OneMonth, 1);
+            TestData.Redeem(userId, prizeId, begin.AddMilliseconds(-500));
+            TestData.Redeem(userId, prizeId, next);
+            var rule = new PrizeLuckyDrawRule(prizeId, period, 1);
             Assert.True(rule.PreProcess(Candidate(userId, prizeId), _redeems));
 
-            TestData.Redeem(userId, prizeId, _calendar.BeginOfThisMonth.AddMonths(1).AddMilliseconds(-500));
+            TestData.Redeem(userId, prizeId, next.AddMilliseconds(-500));
 
             Assert.False(rule.PreProcess(Candidate(userId, prizeId), _redeems));
         }
