@@ -5,11 +5,10 @@
 #   ./run.sh example  the same start, then builds and runs the example program
 set -euo pipefail
 cd "$(dirname "$0")"
-if ! command -v mono >/dev/null || ! command -v psql >/dev/null; then
-  apt-get update
-  DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel postgresql
+if ! command -v mono >/dev/null; then
+  apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel
 fi
-bash stubs/start.sh
+bash stubs/start.sh  # installs PostgreSQL where missing
 case "${1:-test}" in
   test) dotnet test BrazilFootballGameDomainModel.slnx ;;
   example)
