@@ -5,7 +5,7 @@
 #   ./run.sh example  the same start, then builds and runs the example program
 set -euo pipefail
 cd "$(dirname "$0")"
-if ! dpkg -s mono-devel >/dev/null 2>&1; then
+if ! dpkg-query -W -f='${Status}' mono-devel 2>/dev/null | grep -q 'ok installed'; then
   apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel
 fi
 bash stubs/start.sh  # installs PostgreSQL where missing
