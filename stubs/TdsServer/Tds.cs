@@ -14,9 +14,8 @@ static class Tds
     public const byte Done = 0xFD, DoneProc = 0xFE, DoneInProc = 0xFF;
     public const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttention = 0x20;
     public const ushort CmdSelect = 0xC1, CmdInsert = 0xC3, CmdDelete = 0xC4, CmdUpdate = 0xC5;
-    public const byte IntN = 0x26, BitN = 0x68, DecimalN = 0x6A, NumericN = 0x6C, FltN = 0x6D,
-        DateTimeN = 0x6F, DateN = 0x28, DateTime2N = 0x2A, NVarChar = 0xE7, NChar = 0xEF,
-        BigVarChar = 0xA7, BigChar = 0xAF, Guid = 0x24;
+    public const byte IntN = 0x26, BitN = 0x68, DecimalN = 0x6A, NumericN = 0x6C, DateTimeN = 0x6F,
+        DateTime2N = 0x2A, NVarChar = 0xE7;
 
     /// <summary>Latin1_General_CI_AS.</summary>
     public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
@@ -78,11 +77,8 @@ sealed class TdsWriter
             UShort(0x0001);
             if (type == typeof(int)) { Byte(Tds.IntN); Byte(4); }
             else if (type == typeof(long)) { Byte(Tds.IntN); Byte(8); }
-            else if (type == typeof(short)) { Byte(Tds.IntN); Byte(2); }
             else if (type == typeof(bool)) { Byte(Tds.BitN); Byte(1); }
             else if (type == typeof(decimal)) { Byte(Tds.DecimalN); Byte(17); Byte(38); Byte((byte)scale); }
-            else if (type == typeof(double)) { Byte(Tds.FltN); Byte(8); }
-            else if (type == typeof(float)) { Byte(Tds.FltN); Byte(4); }
             else if (type == typeof(DateTime)) { Byte(Tds.DateTimeN); Byte(8); }
             else { Byte(Tds.NVarChar); UShort(8000); Bytes(Tds.Collation); }
             BVarChar(name);
@@ -92,9 +88,9 @@ sealed class TdsWriter
     public void Value(object value, Type type, int scale)
     {
         bool isNull = value == null || value is DBNull;
-        if (type == typeof(int) || type == typeof(long) || type == typeof(short))
+        if (type == typeof(int) || type == typeof(long))
         {
-            int size = type == typeof(int) ? 4 : type == typeof(long) ? 8 : 2;
+            int size = type == typeof(int) ? 4 : 8;
             Byte((byte)(isNull ? 0 : size));
             if (!isNull) Bytes(BitConverter.GetBytes(Convert.ToInt64(value)).AsSpan(0, size).ToArray());
         }
@@ -109,8 +105,6 @@ sealed class TdsWriter
             magnitude.ToByteArray(isUnsigned: true).CopyTo(bytes, 0);
             Bytes(bytes);
         }
-        else if (type == typeof(double)) { Byte((byte)(isNull ? 0 : 8)); if (!isNull) Bytes(BitConverter.GetBytes((double)value)); }
-        else if (type == typeof(float)) { Byte((byte)(isNull ? 0 : 4)); if (!isNull) Bytes(BitConverter.GetBytes((float)value)); }
         else if (type == typeof(DateTime))
         {
             if (isNull) { Byte(0); return; }
@@ -178,13 +172,6 @@ sealed class TdsReader
                 decimal d = (decimal)magnitude / (decimal)Math.Pow(10, scale);
                 return (name, positive ? d : -d, NpgsqlDbType.Numeric);
             }
-            case Tds.FltN:
-            {
-                Byte();
-                int n = Byte();
-                object v = n switch { 0 => DBNull.Value, 4 => (double)BitConverter.ToSingle(Bytes(4)), _ => BitConverter.ToDouble(Bytes(8)) };
-                return (name, v, NpgsqlDbType.Double);
-            }
             case Tds.DateTimeN:
             {
                 Byte();
@@ -199,11 +186,6 @@ sealed class TdsReader
                 uint ticks300 = (uint)Int();
                 return (name, Tds.Epoch1900.AddDays(days).AddTicks((long)Math.Round(ticks300 * (decimal)TimeSpan.TicksPerSecond / 300)), NpgsqlDbType.Timestamp);
             }
-            case Tds.DateN:
-            {
-                int n = Byte();
-                return (name, n == 0 ? DBNull.Value : DateTime.MinValue.AddDays(Day3()), NpgsqlDbType.Date);
-            }
             case Tds.DateTime2N:
             {
                 int scale = Byte();
@@ -213,32 +195,20 @@ sealed class TdsReader
                 Bytes(n - 3).CopyTo(timeBytes, 0);
                 long time = BitConverter.ToInt64(timeBytes);
                 long ticks = time * (long)Math.Pow(10, 7 - scale);
-                return (name, DateTime.MinValue.AddDays(Day3()).AddTicks(ticks), NpgsqlDbType.Timestamp);
-            }
-            case Tds.Guid:
-            {
-                Byte();
-                int n = Byte();
-                return (name, n == 0 ? DBNull.Value : new Guid(Bytes(16)), NpgsqlDbType.Uuid);
+                var date = Bytes(3);
+                return (name, DateTime.MinValue.AddDays(date[0] | (date[1] << 8) | (date[2] << 16)).AddTicks(ticks), NpgsqlDbType.Timestamp);
             }
             case Tds.NVarChar:
-            case Tds.NChar:
-            case Tds.BigVarChar:
-            case Tds.BigChar:
             {
-                bool unicode = type == Tds.NVarChar || type == Tds.NChar;
                 ushort max = UShort();
                 Bytes(5);
                 byte[] bytes = max == 0xFFFF ? Plp() : VarBytes();
-                object v = bytes == null ? DBNull.Value : unicode ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
-                return (name, v, NpgsqlDbType.Text);
+                return (name, bytes == null ? DBNull.Value : Encoding.Unicode.GetString(bytes), NpgsqlDbType.Text);
             }
             default:
                 throw new NotSupportedException("parameter type 0x" + type.ToString("X2"));
         }
     }
-
-    int Day3() { var b = Bytes(3); return b[0] | (b[1] << 8) | (b[2] << 16); }
 
     byte[] VarBytes()
     {
