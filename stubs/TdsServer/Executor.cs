@@ -68,29 +68,13 @@ sealed class Executor : IDisposable
 
         procedure = procedure.Replace("[", "").Replace("]", "");
         procedure = procedure.Substring(procedure.LastIndexOf('.') + 1);
-        var values = new List<NpgsqlParameter>();
-        string sql;
-        if (procedure.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
-        {
-            // The statement, then its declarations, then the declared parameters by name.
-            var names = new List<string>();
-            foreach (var p in parameters.Skip(2))
-            {
-                names.Add(p.name);
-                values.Add(new NpgsqlParameter { Value = p.value, NpgsqlDbType = p.type });
-            }
-            sql = TSql.ToPostgres((string)parameters[0].value, names);
-        }
-        else
-        {
-            var arguments = new StringBuilder();
-            foreach (var p in parameters)
-            {
-                values.Add(new NpgsqlParameter { Value = p.value, NpgsqlDbType = p.type });
-                arguments.Append(arguments.Length == 0 ? "" : ", ").Append(p.name).Append(" => $").Append(values.Count);
-            }
-            sql = "SELECT * FROM \"" + procedure.Replace("\"", "\"\"") + "\"(" + arguments + ")";
-        }
+        // sp_executesql: the statement, then its declarations, then the declared parameters by name.
+        bool executeSql = procedure.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase);
+        var declared = executeSql ? parameters.Skip(2).ToList() : parameters;
+        var values = declared.Select(p => new NpgsqlParameter { Value = p.value, NpgsqlDbType = p.type }).ToList();
+        string sql = executeSql
+            ? TSql.ToPostgres((string)parameters[0].value, declared.Select(p => p.name).ToList())
+            : "SELECT * FROM \"" + procedure.Replace("\"", "\"\"") + "\"(" + string.Join(", ", declared.Select((p, i) => p.name + " => $" + (i + 1))) + ")";
         Execute(sql, values, w, true);
         w.Byte(0x79); w.Int(0);
         w.Done(Tds.DoneProc, 0, 0, 0);

@@ -38,6 +38,7 @@ public sealed class TdsConnection
     readonly Stream _stream;
     readonly NpgsqlDataSource _dataSource;
     readonly Dictionary<ushort, SmpSession> _sessions = new();
+    readonly TdsMessages _plain = new();
     Executor _executor;
     int _packetSize = 4096;
     bool _mars;
@@ -86,16 +87,13 @@ public sealed class TdsConnection
     /// <summary>Reads one TDS message, which may span several packets, from the raw stream.</summary>
     (byte type, byte status, byte[] payload) ReadMessage()
     {
-        var body = new MemoryStream();
-        byte type = 0, first = 0;
-        bool start = true;
         while (true)
         {
             var header = ReadExactly(8);
-            if (start) { type = header[0]; first = header[1]; start = false; }
-            int length = (header[2] << 8) | header[3];
-            body.Write(ReadExactly(length - 8));
-            if ((header[1] & Tds.StatusEom) != 0) return (type, first, body.ToArray());
+            _plain.Write(header);
+            _plain.Write(ReadExactly(((header[2] << 8) | header[3]) - 8));
+            var messages = _plain.TakeMessages();
+            if (messages.Count > 0) return messages[0];
         }
     }
 
@@ -207,7 +205,7 @@ public sealed class TdsConnection
             {
                 session.ReceiveSeq = seq;
                 session.Incoming.Write(payload);
-                foreach (var (type, status, message) in session.TakeMessages())
+                foreach (var (type, status, message) in session.Incoming.TakeMessages())
                 {
                     WritePackets(_executor.Handle(type, status, message), p => session.Pending.Enqueue(p));
                 }
@@ -254,15 +252,23 @@ sealed class SmpSession
 {
     public uint SendSeq, PeerWindow, ReceiveSeq;
     public uint ReceiveWindow => ReceiveSeq + 4;
-    public readonly MemoryStream Incoming = new();
+    public readonly TdsMessages Incoming = new();
     public readonly Queue<byte[]> Pending = new();
+}
+
+/// <summary>Gathers TDS packets, as they arrive, into whole messages (up to the packet marked EOM).</summary>
+sealed class TdsMessages
+{
+    readonly MemoryStream _incoming = new();
     readonly MemoryStream _message = new();
     byte _type, _status;
     bool _started;
 
-    public IEnumerable<(byte, byte, byte[])> TakeMessages()
+    public void Write(byte[] bytes) => _incoming.Write(bytes);
+
+    public List<(byte, byte, byte[])> TakeMessages()
     {
-        var buffer = Incoming.ToArray();
+        var buffer = _incoming.ToArray();
         int offset = 0;
         var messages = new List<(byte, byte, byte[])>();
         while (buffer.Length - offset >= 8)
@@ -279,8 +285,8 @@ sealed class SmpSession
             }
             offset += length;
         }
-        Incoming.SetLength(0);
-        Incoming.Write(buffer, offset, buffer.Length - offset);
+        _incoming.SetLength(0);
+        _incoming.Write(buffer, offset, buffer.Length - offset);
         return messages;
     }
 }
