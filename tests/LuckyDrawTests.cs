@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Services;
+using BrazilFootballGameDomainModel.Values.Generator;
 using Xunit;
 
 namespace BrazilFootballGameDomainModel.Tests
@@ -64,6 +67,14 @@ namespace BrazilFootballGameDomainModel.Tests
 
             Assert.Equal(drawn.Select(i => i.prizeRedeemId).OrderBy(i => i), _redeems.FetchByUserId(userId).Select(i => i.prizeRedeemId).OrderBy(i => i));
             Assert.Equal(0, _users.FetchUserDetails(userId).numOfCoupons);
+        }
+
+        [Fact]
+        public void TheNoPrizeFillerTopsTheWinRatesUpToOneTenth()
+        {
+            var placeHolders = (IEnumerable<IPrizePlaceHolder>)typeof(PrizeGenerator).GetField("prizes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new PrizeGenerator());
+
+            Assert.Equal(0.1m, placeHolders.Sum(i => i.WonPrizeRate));
         }
 
         [Fact]

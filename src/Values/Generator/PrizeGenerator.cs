@@ -35,7 +35,7 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
             decimal rateSum = prizes.Sum(i => i.WonPrizeRate);
             decimal dummyRate = (decimal)0.1 - rateSum;
 
-            prizes.Add(new DummyPrizePlaceHolder(rateSum));
+            prizes.Add(new DummyPrizePlaceHolder(dummyRate));
 
         }
 
