@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Threading.Tasks;
 using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Services;
@@ -51,6 +52,21 @@ namespace BrazilFootballGameDomainModel.Tests
                 PrizeLimitService.UpdateLuckyDrawRule(rule.PrizeLimitId, rule.限额);
                 service.ReLoad();
             }
+        }
+
+        [Fact]
+        public void ReLoadNeverShowsAnEmptyOrPartialRuleList()
+        {
+            var service = PrizeLimitService.Instance;
+            int rules = service.LuckyDrawRules.Count, rates = service.WonPrizeRateDict.Count;
+
+            var reload = Task.Run(() => { for (int i = 0; i < 5; i++) service.ReLoad(); });
+            while (!reload.IsCompleted)
+            {
+                Assert.Equal(rules, service.LuckyDrawRules.Count);
+                Assert.Equal(rates, service.WonPrizeRateDict.Count);
+            }
+            reload.Wait();
         }
 
         [Fact]

@@ -71,8 +71,8 @@ namespace BrazilFootballGameDomainModel.Services
         private void InitLuckyDrawRules()
         {
             // Without a prizeLimitTypeId parameter, one rule is built for each row the procedure
-            // returns.
-            _lucyDrawRules = new List<ILuckyDrawRule>();
+            // returns. The full list replaces the old one only once it is loaded.
+            var luckyDrawRules = new List<ILuckyDrawRule>();
 
             using (var conn = new SqlConnection(ConfigurationManager.ConnectionStrings["brazilFootballGame"].ConnectionString))
             {
@@ -87,18 +87,20 @@ namespace BrazilFootballGameDomainModel.Services
                     {
                         while (reader.Read())
                         {
-                            _lucyDrawRules.Add(LuckyDrawRuleFactory.Create(reader));
+                            luckyDrawRules.Add(LuckyDrawRuleFactory.Create(reader));
                         }
                     }
                 }
             }
+
+            _lucyDrawRules = luckyDrawRules;
         }
 
         private void InitWonPrizeRates()
         {
             // Dictionary.Add throws if the procedure returns the same prizeId twice, and the load
-            // then stops partway through.
-            _wonPrizeRateDict = new Dictionary<int, decimal>();
+            // then stops, leaving the old rates in place.
+            var wonPrizeRateDict = new Dictionary<int, decimal>();
 
             using (var conn = new SqlConnection(ConfigurationManager.ConnectionStrings["brazilFootballGame"].ConnectionString))
             {
@@ -116,11 +118,13 @@ namespace BrazilFootballGameDomainModel.Services
                     {
                         while (reader.Read())
                         {
-                            _wonPrizeRateDict.Add(reader.GetInt32(reader.GetOrdinal("prizeId")), reader.GetDecimal(reader.GetOrdinal("wonPrizeRate")));
+                            wonPrizeRateDict.Add(reader.GetInt32(reader.GetOrdinal("prizeId")), reader.GetDecimal(reader.GetOrdinal("wonPrizeRate")));
                         }
                     }
                 }
             }
+
+            _wonPrizeRateDict = wonPrizeRateDict;
         }
 
         /// <summary>
