@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Services;
@@ -66,6 +67,17 @@ namespace BrazilFootballGameDomainModel.Tests
             var drawn = new[] { processor.Generate(), processor.Generate(), processor.Generate() }.Where(i => i != null);
 
             Assert.Equal(drawn.Select(i => i.prizeRedeemId).OrderBy(i => i), _redeems.FetchByUserId(userId).Select(i => i.prizeRedeemId).OrderBy(i => i));
+            Assert.Equal(0, _users.FetchUserDetails(userId).numOfCoupons);
+        }
+
+        [Fact]
+        public void ConcurrentDrawsForOnePlayerSpendTenCouponsForEachPrize()
+        {
+            int userId = TestData.NewPlayer();
+
+            Task.WaitAll(Enumerable.Range(0, 6).Select(i => Task.Factory.StartNew(() => Processor(userId).Generate(0), TaskCreationOptions.LongRunning)).ToArray());
+
+            Assert.Equal(3, _redeems.FetchByUserId(userId).Count());
             Assert.Equal(0, _users.FetchUserDetails(userId).numOfCoupons);
         }
 

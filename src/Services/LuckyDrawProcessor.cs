@@ -16,6 +16,10 @@ namespace BrazilFootballGameDomainModel.Services
         LuckyDrawRuleRepository _luckyDrawRuleRepository;
         PrizeRedeemRepository _prizeRepository;
         int _userId;
+
+        // Every change of a balance in this process takes this lock, so a coupon check and its
+        // deduction, or a credit, cannot interleave with another for the same user.
+        static readonly object _couponLock = new object();
         
         public LuckyDrawProcessor(LuckyDrawRuleRepository repo,PrizeRedeemRepository prizeRepo,int userId)
         {
@@ -82,13 +86,16 @@ namespace BrazilFootballGameDomainModel.Services
         /// </summary>
         prizeRedeem GeneratePrize(PrizeGenerator prizeGenerator)
         {
-            if (!HasEnoughCoupons())
+            lock (_couponLock)
             {
-                return null;
-            }
+                if (!HasEnoughCoupons())
+                {
+                    return null;
+                }
 
-            //消耗抽奖券
-            ConsumeCoupon();
+                //消耗抽奖券
+                ConsumeCoupon();
+            }
 
             var prizeRedeem = prizeGenerator.Generate();
 
@@ -117,14 +124,17 @@ namespace BrazilFootballGameDomainModel.Services
         /// </summary>
         void PostRedeem(prizeRedeem prizeRedeem)
         {
-            var userRepository = new UserRepository();
-            // Single throws if the user id is missing or duplicated.
-            var user = userRepository.FetchAll().Single(i => i.userId == _userId);
+            lock (_couponLock)
+            {
+                var userRepository = new UserRepository();
+                // Single throws if the user id is missing or duplicated.
+                var user = userRepository.FetchAll().Single(i => i.userId == _userId);
 
-            user.availableCoupons += prizeRedeem.prize.coupons;
-            user.points += prizeRedeem.prize.points;
+                user.availableCoupons += prizeRedeem.prize.coupons;
+                user.points += prizeRedeem.prize.points;
 
-            userRepository.Update(user);
+                userRepository.Update(user);
+            }
         }
 
         bool HasEnoughCoupons()
@@ -141,8 +151,8 @@ namespace BrazilFootballGameDomainModel.Services
             var userRepository = new UserRepository();
             var user = userRepository.FetchAll().Single(i => i.userId == _userId);
 
-            // Read and write go through separate contexts, so concurrent draws for one user can
-            // overwrite each other's balance.
+            // Read and write go through separate contexts; the caller holds _couponLock, so no
+            // other change of the balance comes between them.
             user.availableCoupons -= 10;
 
             userRepository.Update(user);
