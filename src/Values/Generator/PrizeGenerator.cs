@@ -64,7 +64,7 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
 
             int count = initPrizeIds.Count();
             // An empty pool makes ElementAt throw.
-            int ramdomPos = (int)(NextDouble() * (count-1));
+            int ramdomPos = (int)(NextDouble() * count);
             int prizeId = initPrizeIds.ElementAt(ramdomPos);
 
             // Id 0 means no prize was won, which is reported as null.
