@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Values.Rules;
 using BrazilFootballGameDomainModel.Values.Generator;
@@ -142,8 +143,7 @@ namespace BrazilFootballGameDomainModel.Services
             var userRepository = new UserRepository();
             var user = userRepository.FetchAll().Single(i => i.userId == _userId);
 
-            // 10 matches PrizeHelper's cost per draw; the two must change together.
-            return user.availableCoupons >= 10;
+            return user.availableCoupons >= PrizeHelper.抽奖消耗奖券数量;
         }
 
         void ConsumeCoupon()
@@ -153,7 +153,7 @@ namespace BrazilFootballGameDomainModel.Services
 
             // Read and write go through separate contexts; the caller holds _couponLock, so no
             // other change of the balance comes between them.
-            user.availableCoupons -= 10;
+            user.availableCoupons -= PrizeHelper.抽奖消耗奖券数量;
 
             userRepository.Update(user);
         }

@@ -5,6 +5,7 @@ using System.Linq;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Helper;
 using System.Data;
+using BrazilFootballGameDomainModel.Values;
 using BrazilFootballGameDomainModel.Values.Rules;
 using System.Configuration;
 
@@ -109,8 +110,8 @@ namespace BrazilFootballGameDomainModel.Services
                     command.CommandText = "prizeLimits#fetch";
                     command.CommandType = CommandType.StoredProcedure;
 
-                    //1 indicates the wonPrizeRate
-                    DatabaseHelper.AddWithValue(command, "prizeLimitTypeId", 1, DbType.Int32);
+                    // The prize-limit rows carry the wonPrizeRate.
+                    DatabaseHelper.AddWithValue(command, "prizeLimitTypeId", (int)LuckyDrawRuleType.PrizeLimit, DbType.Int32);
 
                     conn.Open();
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Services;
 using System.Linq;
 
@@ -17,7 +18,7 @@ namespace BrazilFootballGameDomainModel.Values.Generator
             get { return _wonPrizeRate; }
         }
 
-        private int _prizeId = 0; //no prizeId for ordinary prizes
+        private int _prizeId = PrizeHelper.DummyPrizeId; //no prizeId for ordinary prizes
 
         public DummyPrizePlaceHolder(decimal wonPrizeRate, decimal veriation)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Services;
 using System.Security.Cryptography;
@@ -67,8 +68,8 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
             int ramdomPos = (int)(NextDouble() * count);
             int prizeId = initPrizeIds.ElementAt(ramdomPos);
 
-            // Id 0 means no prize was won, which is reported as null.
-            if (prizeId == 0)
+            // The no-prize id means no prize was won, which is reported as null.
+            if (prizeId == PrizeHelper.DummyPrizeId)
             {
                 return null;
             }

@@ -1,4 +1,5 @@
 using System;
+using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Models;
 
 namespace BrazilFootballGameDomainModel.Values.Redeems
@@ -7,8 +8,8 @@ namespace BrazilFootballGameDomainModel.Values.Redeems
     {
         public static prizeRedeem CreateCouponForShare(int userId)
         {
-            // prizeId 6 is the prize recorded when a user earns a coupon by sharing.
-            return new prizeRedeem { prizeId = 6, prizeRedeemedAt = DateTime.Now, userId = userId };
+            // The coupon prize is the one recorded when a user earns a coupon by sharing.
+            return new prizeRedeem { prizeId = PrizeHelper.抽奖券, prizeRedeemedAt = DateTime.Now, userId = userId };
         }
     }
 }

@@ -8,8 +8,8 @@ using System.Data;
 namespace BrazilFootballGameDomainModel.Values.Rules
 {
     /// <summary>
-    /// Caps how many redeems one user may get in a time period, for one prize or for all prizes of
-    /// type 2.
+    /// Caps how many redeems one user may get in a time period, for one prize or for all actual
+    /// prizes.
     /// </summary>
     public class UserLuckyDrawRule:ILuckyDrawRule
     {
@@ -65,7 +65,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
         }
 
         /// <summary>
-        /// Leaves the prize id empty, so this rule counts type-2 prizes across all redeems.
+        /// Leaves the prize id empty, so this rule counts actual prizes across all redeems.
         /// </summary>
         public UserLuckyDrawRule(TimePeriod timePeriod, int queryPerdict)
         {
@@ -83,7 +83,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
             else
             {
                 // Needs i.prize loaded for every earlier redeem of the user.
-                prizeRedeems = prizeRedeems.Where(i => !_prizeId.HasValue && i.prize.prizeTypeId == 2);
+                prizeRedeems = prizeRedeems.Where(i => !_prizeId.HasValue && i.prize.prizeTypeId == (int)PrizeType.ActualPrize);
             }
             var calendarHelper=new CalendarHelper();
             switch (_timePeriod)
