@@ -75,9 +75,9 @@ namespace BrazilFootballGameDomainModel.Services
             return GeneratePrize(g);
         }
 
-        public prizeRedeem Generate(int wonPrizePercentage)
+        public prizeRedeem Generate(int variation)
         {
-            PrizeGenerator g = new PrizeGenerator(wonPrizePercentage);
+            PrizeGenerator g = new PrizeGenerator(variation);
             return GeneratePrize(g);
         }
 

@@ -44,9 +44,9 @@ namespace BrazilFootballGameDomainModel.Services
 
         public List<ILuckyDrawRule> LuckyDrawRules
         {
-            get { return _lucyDrawRules; }
+            get { return _luckyDrawRules; }
         }
-        private List<ILuckyDrawRule> _lucyDrawRules;
+        private List<ILuckyDrawRule> _luckyDrawRules;
 
         /// <summary>
         /// The pool size the win rates are scaled against in DummyPrizePlaceHolder.
@@ -94,7 +94,7 @@ namespace BrazilFootballGameDomainModel.Services
                 }
             }
 
-            _lucyDrawRules = luckyDrawRules;
+            _luckyDrawRules = luckyDrawRules;
         }
 
         private void InitWonPrizeRates()
@@ -131,12 +131,12 @@ namespace BrazilFootballGameDomainModel.Services
         /// <summary>
         /// Changes the stored count only. The cached rules keep their old values until ReLoad runs.
         /// </summary>
-        public static void UpdateLuckyDrawRule(int prizeLimitId, int queryPerdict)
+        public static void UpdateLuckyDrawRule(int prizeLimitId, int prizeLimitCount)
         {
             using (var ctx = new brazilFootballGameEntities())
             {
                 var prizeLimit = ctx.prizeLimits.Single(i => i.prizeLimitId == prizeLimitId);
-                prizeLimit.prizeLimitCount = queryPerdict;
+                prizeLimit.prizeLimitCount = prizeLimitCount;
                 ctx.ApplyCurrentValues("prizeLimits", prizeLimit);
                 ctx.SaveChanges();
             }

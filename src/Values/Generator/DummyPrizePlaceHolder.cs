@@ -12,7 +12,7 @@ namespace BrazilFootballGameDomainModel.Values.Generator
     public class DummyPrizePlaceHolder : IPrizePlaceHolder
     {
         private decimal _wonPrizeRate;
-        private decimal _veriation;
+        private decimal _variation;
         public decimal WonPrizeRate
         {
             get { return _wonPrizeRate; }
@@ -20,10 +20,10 @@ namespace BrazilFootballGameDomainModel.Values.Generator
 
         private int _prizeId = PrizeHelper.DummyPrizeId; //no prizeId for ordinary prizes
 
-        public DummyPrizePlaceHolder(decimal wonPrizeRate, decimal veriation)
+        public DummyPrizePlaceHolder(decimal wonPrizeRate, decimal variation)
         {
             _wonPrizeRate = wonPrizeRate;
-            _veriation = veriation;
+            _variation = variation;
         }
 
         //扩大中牌比例，使得用户更容易中奖，从而鼓励用户玩游戏，带来更多的参与
@@ -31,20 +31,20 @@ namespace BrazilFootballGameDomainModel.Values.Generator
         {
             _wonPrizeRate = wonPrizeRate;
             int hourOfNow = DateTime.Now.Hour;
-            //如果是凌晨至早上6点之间的时段，一般流量不大，因此规定Veriation为0.000001，这是抽奖最容易中的时段
+            //如果是凌晨至早上6点之间的时段，一般流量不大，因此规定Variation为0.000001，这是抽奖最容易中的时段
             if (!(hourOfNow > 6))
             {
-                _veriation = 0.000001m;
+                _variation = 0.000001m;
             }
             else if (hourOfNow < 22)
             {
-                //如果是一天中的忙碌时段，即早上6点到晚上10点这段时间，Veriation为3，这样抽奖会相对困难
-                _veriation = 3;
+                //如果是一天中的忙碌时段，即早上6点到晚上10点这段时间，Variation为3，这样抽奖会相对困难
+                _variation = 3;
             }
             else
             {
                 //晚上10点之后的时段，抽奖会相对容易
-                _veriation = 0.000001m;
+                _variation = 0.000001m;
             }
         }
 
@@ -55,7 +55,7 @@ namespace BrazilFootballGameDomainModel.Values.Generator
             // For example, 0.01 * 10000 * 3 = 300 padding entries. The loop compares an int with a
             // decimal, so a fractional limit rounds up: 0.5 gives one entry, and 0 or less gives
             // none.
-            decimal limit = WonPrizeRate * PrizeLimitService.Instance.PrizeSet * _veriation;
+            decimal limit = WonPrizeRate * PrizeLimitService.Instance.PrizeSet * _variation;
             for (int j = 0; j < limit; j++)
             {
                 wonPrizes.Add(_prizeId);

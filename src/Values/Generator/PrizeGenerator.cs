@@ -17,7 +17,7 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
 
         private RNGCryptoServiceProvider rngCsp = new RNGCryptoServiceProvider();
 
-        public PrizeGenerator(decimal veriation)
+        public PrizeGenerator(decimal variation)
         {
             InitPrizes();
 
@@ -26,7 +26,7 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
             // of 0.07, and the filler goes negative when the rates exceed 0.1.
             decimal dummyRate = (decimal)0.1 - rateSum;
 
-            prizes.Add(new DummyPrizePlaceHolder(dummyRate, veriation));
+            prizes.Add(new DummyPrizePlaceHolder(dummyRate, variation));
         }
 
         public PrizeGenerator()
@@ -65,8 +65,8 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
 
             int count = initPrizeIds.Count();
             // An empty pool makes ElementAt throw.
-            int ramdomPos = (int)(NextDouble() * count);
-            int prizeId = initPrizeIds.ElementAt(ramdomPos);
+            int randomPos = (int)(NextDouble() * count);
+            int prizeId = initPrizeIds.ElementAt(randomPos);
 
             // The no-prize id means no prize was won, which is reported as null.
             if (prizeId == PrizeHelper.DummyPrizeId)

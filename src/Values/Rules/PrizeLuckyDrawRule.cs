@@ -19,7 +19,7 @@ namespace  BrazilFootballGameDomainModel.Values.Rules
 	    private const int Unlimited = -1;
 
 	    private TimePeriod _timePeriod;
-		private int _queryPerdict;
+		private int _prizeLimitCount;
 		private int _prizeLimitId;
 		private int _prizeId;
         private string _prizeName;
@@ -31,7 +31,7 @@ namespace  BrazilFootballGameDomainModel.Values.Rules
 
 		public int 限额
 		{
-			get { return _queryPerdict; }
+			get { return _prizeLimitCount; }
 		}
 
 		public string 有效时间间隔
@@ -61,7 +61,7 @@ namespace  BrazilFootballGameDomainModel.Values.Rules
         public PrizeLuckyDrawRule(System.Data.IDataReader reader)
         {
             _timePeriod = (TimePeriod)reader.GetInt32(reader.GetOrdinal("timePeriodTypeId"));
-            _queryPerdict = reader.GetInt32(reader.GetOrdinal("prizeLimitCount"));
+            _prizeLimitCount = reader.GetInt32(reader.GetOrdinal("prizeLimitCount"));
             _prizeId  = reader.GetInt32(reader.GetOrdinal("prizeId"));
 	        _prizeName = reader.GetString(reader.GetOrdinal("prizeName"));
 	        _prizeLimitId = reader.GetInt32(reader.GetOrdinal("prizeLimitId"));
@@ -69,10 +69,10 @@ namespace  BrazilFootballGameDomainModel.Values.Rules
 	    /// <summary>
 	    /// This overload leaves the prize name null and PrizeLimitId at 0.
 	    /// </summary>
-	    public PrizeLuckyDrawRule(int prizeId, TimePeriod timePeriod, int queryPerdict)
+	    public PrizeLuckyDrawRule(int prizeId, TimePeriod timePeriod, int prizeLimitCount)
 		{
 			_timePeriod = timePeriod;
-			_queryPerdict = queryPerdict;
+			_prizeLimitCount = prizeLimitCount;
 			_prizeId = prizeId;
 		}
 
@@ -95,7 +95,7 @@ namespace  BrazilFootballGameDomainModel.Values.Rules
 					break;
 			}
 			// With a limit of 3, two redemptions in the period allow the draw and three refuse it.
-			return _queryPerdict == Unlimited || prizeRedeems.Count() < _queryPerdict;
+			return _prizeLimitCount == Unlimited || prizeRedeems.Count() < _prizeLimitCount;
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
     public class UserLuckyDrawRule:ILuckyDrawRule
     {
         TimePeriod _timePeriod;
-        int _queryPerdict;
+        int _prizeLimitCount;
         int? _prizeId;
         string _prizeName;
         int _prizeLimitId;
@@ -29,7 +29,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
         /// </summary>
         public int 限额
         {
-            get { return _queryPerdict; }
+            get { return _prizeLimitCount; }
         }
 
 
@@ -58,7 +58,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
             // Cast is unchecked, so an unknown id yields a TimePeriod with no matching case and no
             // time filter.
             _timePeriod = (TimePeriod)reader.GetInt32(reader.GetOrdinal("timePeriodTypeId"));
-            _queryPerdict = reader.GetInt32(reader.GetOrdinal("prizeLimitCount"));
+            _prizeLimitCount = reader.GetInt32(reader.GetOrdinal("prizeLimitCount"));
             _prizeId = DatabaseHelper.getNullableInt(reader, "prizeId");
             _prizeName = DatabaseHelper.getNullableString(reader, "prizeName");
             _prizeLimitId = reader.GetInt32(reader.GetOrdinal("prizeLimitId"));
@@ -67,10 +67,10 @@ namespace BrazilFootballGameDomainModel.Values.Rules
         /// <summary>
         /// Leaves the prize id empty, so this rule counts actual prizes across all redeems.
         /// </summary>
-        public UserLuckyDrawRule(TimePeriod timePeriod, int queryPerdict)
+        public UserLuckyDrawRule(TimePeriod timePeriod, int prizeLimitCount)
         {
             _timePeriod = timePeriod;
-            _queryPerdict = queryPerdict;
+            _prizeLimitCount = prizeLimitCount;
         }
 
         public bool PreProcess(prizeRedeem prizeRedeem, PrizeRedeemRepository prizeRepo)
@@ -99,7 +99,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
 
             // Allowed while the count is below the limit; e.g. limit 2 with 2 found rejects the
             // third.
-            return prizeRedeems.Count() < _queryPerdict;
+            return prizeRedeems.Count() < _prizeLimitCount;
         }
     }
 
