@@ -28,8 +28,7 @@ namespace BrazilFootballGameDomainModel.Helper
         {
             get
             {
-                var dateTime = new DateTime(Today.Year,Today.Month,1);
-                return dateTime;
+                return new DateTime(Today.Year,Today.Month,1);
             }
         }
 

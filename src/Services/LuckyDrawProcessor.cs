@@ -54,9 +54,7 @@ namespace BrazilFootballGameDomainModel.Services
             var prizeRedeem = PrizeRedeemFactory.CreateCouponForShare(_userId);
             // The coupon is inserted and its coupons and points are credited only when the rules
             // allow it.
-            var isValid = IsValid(prizeRedeem);
-
-            if (isValid)
+            if (IsValid(prizeRedeem))
             {
                 _prizeRepository.Insert(prizeRedeem);
 
@@ -71,14 +69,12 @@ namespace BrazilFootballGameDomainModel.Services
         //奖品
         public prizeRedeem Generate()
         {
-            PrizeGenerator g = new PrizeGenerator();
-            return GeneratePrize(g);
+            return GeneratePrize(new PrizeGenerator());
         }
 
         public prizeRedeem Generate(int variation)
         {
-            PrizeGenerator g = new PrizeGenerator(variation);
-            return GeneratePrize(g);
+            return GeneratePrize(new PrizeGenerator(variation));
         }
 
         /// <summary>
@@ -106,9 +102,7 @@ namespace BrazilFootballGameDomainModel.Services
                 // id, so it must be set before IsValid.
                 prizeRedeem.userId = _userId;
 
-                var isValid = IsValid(prizeRedeem);
-
-                if (isValid)
+                if (IsValid(prizeRedeem))
                 {
                     _prizeRepository.Insert(prizeRedeem);
 

@@ -49,7 +49,7 @@ namespace BrazilFootballGameDomainModel.Services
                     {
                         if (reader.Read())
                         {
-                            var user = new User
+                            return new User
                             {
                                 userId = userId,
                                 userName = reader.GetString(reader.GetOrdinal("userName")),
@@ -72,8 +72,6 @@ namespace BrazilFootballGameDomainModel.Services
                                 shootGameRanking = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("shootGameRanking"))),
                                 shootGameScore = reader.GetInt32(reader.GetOrdinal("shootGameScore"))
                             };
-
-                            return user;
                         }
 
                         throw new UserNotFoundException(userId);

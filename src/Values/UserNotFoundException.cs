@@ -14,8 +14,7 @@ namespace BrazilFootballGameDomainModel.Values
         /// </summary>
         static string ModifyMessage(int userId)
         {
-            string message = string.Format("{0} was not found in users", userId);
-            return message;
+            return string.Format("{0} was not found in users", userId);
         }
     }
 }

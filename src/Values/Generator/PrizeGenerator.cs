@@ -24,7 +24,7 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
             decimal rateSum = prizes.Sum(i => i.WonPrizeRate);
             // The filler rate tops the total up to 0.1. Prize rates summing to 0.03 give a filler
             // of 0.07, and the filler goes negative when the rates exceed 0.1.
-            decimal dummyRate = (decimal)0.1 - rateSum;
+            decimal dummyRate = 0.1m - rateSum;
 
             prizes.Add(new DummyPrizePlaceHolder(dummyRate, variation));
         }
@@ -34,7 +34,7 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
             InitPrizes();
 
             decimal rateSum = prizes.Sum(i => i.WonPrizeRate);
-            decimal dummyRate = (decimal)0.1 - rateSum;
+            decimal dummyRate = 0.1m - rateSum;
 
             prizes.Add(new DummyPrizePlaceHolder(dummyRate));
 
@@ -44,12 +44,9 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
         {
             prizes = new List<IPrizePlaceHolder>();
 
-            var prizeLimitService = PrizeLimitService.Instance;
-            foreach (KeyValuePair<int, decimal> kv in prizeLimitService.WonPrizeRateDict)
+            foreach (KeyValuePair<int, decimal> kv in PrizeLimitService.Instance.WonPrizeRateDict)
             {
-                var prizeId = kv.Key;
-                decimal wonPrizeRate = kv.Value;
-                prizes.Add(new PrizePlaceHolder(prizeId, wonPrizeRate));
+                prizes.Add(new PrizePlaceHolder(kv.Key, kv.Value));
             }
         }
 
@@ -84,7 +81,7 @@ namespace  BrazilFootballGameDomainModel.Values.Generator
         {
             byte[] b = new byte[8];
             rngCsp.GetBytes(b);
-            return (double)BitConverter.ToUInt64(b, 0) / ((double)UInt64.MaxValue + 1);
+            return BitConverter.ToUInt64(b, 0) / ((double)UInt64.MaxValue + 1);
         }
     }
     

@@ -41,9 +41,7 @@ namespace BrazilFootballGameDomainModel.Values.Generator
                 prizeList.Add(_prizeId);
             }
             // Concat is lazy; the pool is built when the caller enumerates it.
-            var prizeSet = currentPrizeSet.Concat(prizeList);
-
-            return prizeSet;
+            return currentPrizeSet.Concat(prizeList);
         }
 
         #endregion

@@ -13,8 +13,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
         }
         static string ModifyMessage(int luckyDrawRuleId)
         {
-            string message = string.Format("{0} was not implemented as a lucky draw rule", luckyDrawRuleId);
-            return message;
+            return string.Format("{0} was not implemented as a lucky draw rule", luckyDrawRuleId);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace BrazilFootballGameDomainModel.Values.Rules
 
         public string 奖品
         {
-            get { return _prizeName; ; }
+            get { return _prizeName; }
         }
 
         public string LuckyDrawRuleDescription
