@@ -4,7 +4,7 @@ namespace BrazilFootballGameDomainModel.Values
 {
     public class UserNotFoundException : Exception
     {
-        public UserNotFoundException(int userId) : base(ModifyMessage(userId))
+        public UserNotFoundException(int userId) : base(BuildMessage(userId))
         {
 
         }
@@ -12,7 +12,7 @@ namespace BrazilFootballGameDomainModel.Values
         /// Builds the base message from the id alone, so callers get only the id when the user is
         /// missing.
         /// </summary>
-        static string ModifyMessage(int userId)
+        static string BuildMessage(int userId)
         {
             return string.Format("{0} was not found in users", userId);
         }

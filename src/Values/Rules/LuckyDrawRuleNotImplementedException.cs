@@ -7,13 +7,13 @@ namespace BrazilFootballGameDomainModel.Values.Rules
         /// <summary>
         /// The message carries only the numeric rule type id that had no matching rule class.
         /// </summary>
-        public LuckyDrawRuleNotImplementedException(int luckyDrawRuleId) : base(ModifyMessage(luckyDrawRuleId))
+        public LuckyDrawRuleNotImplementedException(int luckyDrawRuleTypeId) : base(BuildMessage(luckyDrawRuleTypeId))
         {
 
         }
-        static string ModifyMessage(int luckyDrawRuleId)
+        static string BuildMessage(int luckyDrawRuleTypeId)
         {
-            return string.Format("{0} was not implemented as a lucky draw rule", luckyDrawRuleId);
+            return string.Format("{0} was not implemented as a lucky draw rule", luckyDrawRuleTypeId);
         }
     }
 }
