@@ -2,6 +2,7 @@ using System;
 using BrazilFootballGameDomainModel.Helper;
 using BrazilFootballGameDomainModel.Models;
 using BrazilFootballGameDomainModel.Services;
+using BrazilFootballGameDomainModel.Values;
 using Xunit;
 
 // The tests share the database and PrizeLimitService's rules, and some change a rule for a while.
@@ -25,7 +26,7 @@ namespace BrazilFootballGameDomainModel.Tests
         {
             using (var ctx = new brazilFootballGameEntities())
             {
-                var prize = new prize { prizeName = "prize " + Guid.NewGuid().ToString("N").Substring(0, 8), prizeTypeId = 2 };
+                var prize = new prize { prizeName = "prize " + Guid.NewGuid().ToString("N").Substring(0, 8), prizeTypeId = (int)PrizeType.ActualPrize };
                 ctx.prizes.AddObject(prize);
                 ctx.SaveChanges();
                 return prize.prizeId;
